@@ -76,10 +76,6 @@ namespace UnityEngine
         private const BindingFlags AnyInstanceMethod = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         private List<MonoBehaviour> components = new List<MonoBehaviour>();
 
-        public GameObject()
-        {
-        }
-
         public T AddComponent<T>() where T : MonoBehaviour, new()
         {
             T component = new T();
