@@ -23,9 +23,9 @@ public class BalloonTemplate
         if (sInitialized)
             return;
 
-        sInitialized = true;
-
         ConfigManager.Initialize();
+
+        sInitialized = true;
 
         msData.Clear();
 

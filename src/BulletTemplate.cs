@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 [System.Serializable]
 public class BulletTemplate
 {
@@ -32,9 +33,9 @@ public class BulletTemplate
         if (sInitialized)
             return;
 
-        sInitialized = true;
-
         ConfigManager.Initialize();
+
+        sInitialized = true;
 
         msData.Clear();
 
@@ -46,7 +47,7 @@ public class BulletTemplate
             temp.key = fields[0];
             int.TryParse(fields[1], out temp.Type);
             temp.PrefabsName = (fields[2]);
-            float.TryParse(fields[3], out temp.Radius);
+            float.TryParse(fields[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.Radius);
             temp.ItemTrunk = (fields[4]);
             temp.Icon = (fields[5]);
             temp.Trail = (fields[6]);

@@ -37,9 +37,9 @@ public class CharacterTemplate
         if (sInitialized)
             return;
 
-        sInitialized = true;
-
         ConfigManager.Initialize();
+
+        sInitialized = true;
 
         msData.Clear();
 

@@ -24,9 +24,9 @@ public class ChatTemplate
         if (sInitialized)
             return;
 
-        sInitialized = true;
-
         ConfigManager.Initialize();
+
+        sInitialized = true;
 
         msData.Clear();
 

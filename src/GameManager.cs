@@ -1,3 +1,4 @@
+using System.Globalization;
 public class GameManager
 {
     private static GameManager _instance = null;
@@ -23,7 +24,7 @@ public class GameManager
         foreach (GlobalTemplate global in GlobalTemplate.Dic().Values)
         {
             float value;
-            if (float.TryParse(GameApplication.Instance.GetRemoteParam(global.key), out value))
+            if (float.TryParse(GameApplication.Instance.GetRemoteParam(global.key), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
                 global.value = value;
         }
     }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 [System.Serializable]
 public class GlobalTemplate
 {
@@ -22,9 +23,9 @@ public class GlobalTemplate
         if (sInitialized)
             return;
 
-        sInitialized = true;
-
         ConfigManager.Initialize();
+
+        sInitialized = true;
 
         msData.Clear();
 
@@ -34,7 +35,7 @@ public class GlobalTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             GlobalTemplate temp = new GlobalTemplate();
             temp.key = fields[0];
-            float.TryParse(fields[1], out temp.value);
+            float.TryParse(fields[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.value);
 
             {
                 msData.Add(temp.key, temp);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 [System.Serializable]
 public class SoundTemplate
 {
@@ -25,9 +26,9 @@ public class SoundTemplate
         if (sInitialized)
             return;
 
-        sInitialized = true;
-
         ConfigManager.Initialize();
+
+        sInitialized = true;
 
         msData.Clear();
 
@@ -38,8 +39,8 @@ public class SoundTemplate
             SoundTemplate temp = new SoundTemplate();
             temp.key = fields[0];
             temp.ClipPath = (fields[1]);
-            float.TryParse(fields[2], out temp.Delay);
-            float.TryParse(fields[3], out temp.volume);
+            float.TryParse(fields[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.Delay);
+            float.TryParse(fields[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.volume);
             bool.TryParse(fields[4], out temp.IsLoop);
 
             {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 [System.Serializable]
 public class TalentTemplate
 {
@@ -26,9 +27,9 @@ public class TalentTemplate
         if (sInitialized)
             return;
 
-        sInitialized = true;
-
         ConfigManager.Initialize();
+
+        sInitialized = true;
 
         msData.Clear();
 
@@ -41,7 +42,7 @@ public class TalentTemplate
             temp.Icon = (fields[1]);
             temp.Name = (fields[2]);
             temp.Intro = (fields[3]);
-            float.TryParse(fields[4], out temp.value);
+            float.TryParse(fields[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.value);
             int.TryParse(fields[5], out temp.Cost);
 
             {

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Reflection;
 using MelravanAds.N;
 using UnityEngine;
 using Xunit;
@@ -36,6 +38,26 @@ public class GameApplicationTests
 
         Assert.Equal(2.5f, GlobalTemplate.Tem("speed").value);
         Assert.Equal(3f, GlobalTemplate.Tem("lives").value);
+
+        // A device with comma decimals, where nothing has loaded the config yet.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            typeof(ConfigManager).GetField("sInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            GlobalTemplate.SetSerializeCsv("");
+            SoundTemplate.SetSerializeCsv("");
+            game.RemoteParams["knife_speed"] = "2.5";
+
+            game.onGetRemoteParamsCompleted();
+
+            Assert.Equal(2.5f, GlobalTemplate.Tem("knife_speed").value);
+            Assert.Equal(0.5f, SoundTemplate.Tem("bgm").Delay);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
