@@ -52,12 +52,12 @@ public class CharacterTemplate
             int.TryParse(fields[1], out temp.Index);
             temp.Nickname = (fields[2]);
             temp.Intros = (fields[3]);
-            string[] nArray4 = fields[4].Split(',');
-            for (int j = 0; j < nArray4.Length; j++)
+            string[] chatKeys = fields[4].Split(',');
+            for (int j = 0; j < chatKeys.Length; j++)
             {
-                if(nArray4[j] != "")
+                if(chatKeys[j] != "")
                 {
-                    temp.ChatList.Add(ChatTemplate.Tem(nArray4[j]));
+                    temp.ChatList.Add(ChatTemplate.Tem(chatKeys[j]));
                 }
             }
             if(temp.ChatList.Count > 0)
@@ -73,12 +73,12 @@ public class CharacterTemplate
             temp.PrefabsName = (fields[11]);
             temp.TrunkName = (fields[12]);
             temp.Broken = (fields[13]);
-            string[] nArray17 = fields[14].Split(',');
-            for (int j = 0; j < nArray17.Length; j++)
+            string[] bulletKeys = fields[14].Split(',');
+            for (int j = 0; j < bulletKeys.Length; j++)
             {
-                if(nArray17[j] != "")
+                if(bulletKeys[j] != "")
                 {
-                    temp.BulletList.Add(BulletTemplate.Tem(nArray17[j]));
+                    temp.BulletList.Add(BulletTemplate.Tem(bulletKeys[j]));
                 }
             }
             if(temp.BulletList.Count > 0)

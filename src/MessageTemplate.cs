@@ -34,12 +34,12 @@ public class MessageTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             MessageTemplate temp = new MessageTemplate();
             temp.key = fields[0];
-            string[] nArray4 = fields[1].Split(',');
-            for (int j = 0; j < nArray4.Length; j++)
+            string[] textKeys = fields[1].Split(',');
+            for (int j = 0; j < textKeys.Length; j++)
             {
-                if(nArray4[j] != "")
+                if(textKeys[j] != "")
                 {
-                    temp.textList.Add(StringTemplate.Tem(nArray4[j]));
+                    temp.textList.Add(StringTemplate.Tem(textKeys[j]));
                 }
             }
             if(temp.textList.Count > 0)
