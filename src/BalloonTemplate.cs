@@ -58,7 +58,7 @@ public class BalloonTemplate
         List<BalloonTemplate> results = new List<BalloonTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -87,7 +87,7 @@ public class BalloonTemplate
         }
 
         BalloonTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

@@ -60,7 +60,7 @@ public class BoxTemplate
         List<BoxTemplate> results = new List<BoxTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -89,7 +89,7 @@ public class BoxTemplate
         }
 
         BoxTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

@@ -77,7 +77,7 @@ public class BulletTemplate
         List<BulletTemplate> results = new List<BulletTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -106,7 +106,7 @@ public class BulletTemplate
         }
 
         BulletTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

@@ -108,7 +108,7 @@ public class CharacterTemplate
         List<CharacterTemplate> results = new List<CharacterTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -137,7 +137,7 @@ public class CharacterTemplate
         }
 
         CharacterTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

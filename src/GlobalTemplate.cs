@@ -57,7 +57,7 @@ public class GlobalTemplate
         List<GlobalTemplate> results = new List<GlobalTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -86,7 +86,7 @@ public class GlobalTemplate
         }
 
         GlobalTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

@@ -60,7 +60,7 @@ public class LevelTemplate
         List<LevelTemplate> results = new List<LevelTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -89,7 +89,7 @@ public class LevelTemplate
         }
 
         LevelTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

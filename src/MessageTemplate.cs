@@ -67,7 +67,7 @@ public class MessageTemplate
         List<MessageTemplate> results = new List<MessageTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -96,7 +96,7 @@ public class MessageTemplate
         }
 
         MessageTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

@@ -63,7 +63,7 @@ public class SoundTemplate
         List<SoundTemplate> results = new List<SoundTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -92,7 +92,7 @@ public class SoundTemplate
         }
 
         SoundTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

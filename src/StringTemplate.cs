@@ -56,7 +56,7 @@ public class StringTemplate
         List<StringTemplate> results = new List<StringTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -85,7 +85,7 @@ public class StringTemplate
         }
 
         StringTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }

@@ -65,7 +65,7 @@ public class TalentTemplate
         List<TalentTemplate> results = new List<TalentTemplate>();
         foreach (var item in msData)
         {
-            if ((item.Key.ToString() + ":").StartsWith(key))
+            if ((item.Key + ":").StartsWith(key))
             {
                 results.Add(item.Value);
             }
@@ -94,7 +94,7 @@ public class TalentTemplate
         }
 
         TalentTemplate temp;
-        if (msData.TryGetValue(key.ToString(), out temp))
+        if (msData.TryGetValue(key, out temp))
             return temp;
         return null;
     }
