@@ -35,8 +35,8 @@ public class BalloonTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             BalloonTemplate temp = new BalloonTemplate();
             temp.key = fields[0];
-            temp.ExplodeEffect = (fields[1]);
-            temp.ExplodeSound = (fields[2]);
+            temp.ExplodeEffect = fields[1];
+            temp.ExplodeSound = fields[2];
 
             {
                 msData.Add(temp.key, temp);

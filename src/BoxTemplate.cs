@@ -36,9 +36,9 @@ public class BoxTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             BoxTemplate temp = new BoxTemplate();
             temp.key = fields[0];
-            temp.Types = (fields[1]);
-            temp.Counts = (fields[2]);
-            temp.Importance = (fields[3]);
+            temp.Types = fields[1];
+            temp.Counts = fields[2];
+            temp.Importance = fields[3];
 
             {
                 msData.Add(temp.key, temp);

@@ -46,16 +46,16 @@ public class BulletTemplate
             BulletTemplate temp = new BulletTemplate();
             temp.key = fields[0];
             int.TryParse(fields[1], out temp.Type);
-            temp.PrefabsName = (fields[2]);
+            temp.PrefabsName = fields[2];
             float.TryParse(fields[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.Radius);
-            temp.ItemTrunk = (fields[4]);
-            temp.Icon = (fields[5]);
-            temp.Trail = (fields[6]);
-            temp.fireSound = (fields[7]);
-            temp.hitSound = (fields[8]);
-            temp.hitEffect = (fields[9]);
-            temp.reflectSound = (fields[10]);
-            temp.reflectEffect = (fields[11]);
+            temp.ItemTrunk = fields[4];
+            temp.Icon = fields[5];
+            temp.Trail = fields[6];
+            temp.fireSound = fields[7];
+            temp.hitSound = fields[8];
+            temp.hitEffect = fields[9];
+            temp.reflectSound = fields[10];
+            temp.reflectEffect = fields[11];
 
             {
                 msData.Add(temp.key, temp);

@@ -50,8 +50,8 @@ public class CharacterTemplate
             CharacterTemplate temp = new CharacterTemplate();
             temp.key = fields[0];
             int.TryParse(fields[1], out temp.Index);
-            temp.Nickname = (fields[2]);
-            temp.Intros = (fields[3]);
+            temp.Nickname = fields[2];
+            temp.Intros = fields[3];
             string[] chatKeys = fields[4].Split(',');
             for (int j = 0; j < chatKeys.Length; j++)
             {
@@ -64,15 +64,15 @@ public class CharacterTemplate
             {
                 temp.Chat = temp.ChatList[0];
             }
-            temp.Icon = (fields[5]);
+            temp.Icon = fields[5];
             int.TryParse(fields[6], out temp.Type);
             int.TryParse(fields[7], out temp.Rare);
-            temp.Fragment = (fields[8]);
-            temp.Ability = (fields[9]);
-            temp.RecoverCost = (fields[10]);
-            temp.PrefabsName = (fields[11]);
-            temp.TrunkName = (fields[12]);
-            temp.Broken = (fields[13]);
+            temp.Fragment = fields[8];
+            temp.Ability = fields[9];
+            temp.RecoverCost = fields[10];
+            temp.PrefabsName = fields[11];
+            temp.TrunkName = fields[12];
+            temp.Broken = fields[13];
             string[] bulletKeys = fields[14].Split(',');
             for (int j = 0; j < bulletKeys.Length; j++)
             {
@@ -85,8 +85,8 @@ public class CharacterTemplate
             {
                 temp.Bullet = temp.BulletList[0];
             }
-            temp.JumpEffect = (fields[15]);
-            temp.GotItemEffect = (fields[16]);
+            temp.JumpEffect = fields[15];
+            temp.GotItemEffect = fields[16];
 
             {
                 msData.Add(temp.key, temp);

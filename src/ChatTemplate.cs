@@ -36,9 +36,9 @@ public class ChatTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             ChatTemplate temp = new ChatTemplate();
             temp.key = fields[0];
-            temp.InChat = (fields[1]);
-            temp.ReduceChat = (fields[2]);
-            temp.ChangeChar = (fields[3]);
+            temp.InChat = fields[1];
+            temp.ReduceChat = fields[2];
+            temp.ChangeChar = fields[3];
 
             {
                 msData.Add(temp.key, temp);

@@ -36,9 +36,9 @@ public class LevelTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             LevelTemplate temp = new LevelTemplate();
             temp.key = fields[0];
-            temp.JsonName = (fields[1]);
+            temp.JsonName = fields[1];
             int.TryParse(fields[2], out temp.KnifeCount);
-            temp.SkyBox = (fields[3]);
+            temp.SkyBox = fields[3];
 
             {
                 msData.Add(temp.key, temp);

@@ -38,7 +38,7 @@ public class SoundTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             SoundTemplate temp = new SoundTemplate();
             temp.key = fields[0];
-            temp.ClipPath = (fields[1]);
+            temp.ClipPath = fields[1];
             float.TryParse(fields[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.Delay);
             float.TryParse(fields[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.volume);
             bool.TryParse(fields[4], out temp.IsLoop);

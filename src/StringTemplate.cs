@@ -34,7 +34,7 @@ public class StringTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             StringTemplate temp = new StringTemplate();
             temp.key = fields[0];
-            temp.text = (fields[1]);
+            temp.text = fields[1];
 
             {
                 msData.Add(temp.key, temp);

@@ -39,9 +39,9 @@ public class TalentTemplate
             string[] fields = rows[i].Split(new string[] { "%^%" }, System.StringSplitOptions.None);
             TalentTemplate temp = new TalentTemplate();
             temp.key = fields[0];
-            temp.Icon = (fields[1]);
-            temp.Name = (fields[2]);
-            temp.Intro = (fields[3]);
+            temp.Icon = fields[1];
+            temp.Name = fields[2];
+            temp.Intro = fields[3];
             float.TryParse(fields[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp.value);
             int.TryParse(fields[5], out temp.Cost);
 
