@@ -23,8 +23,8 @@ public class GameApplication : TelbeTo
 
         Application.targetFrameRate = 60;
 
-        SampleSound2D.OnKey2Audio = new SampleSound2D.EventKey2AudioInfo(Sound2DKey2AudioProxy.OnKey2Audio);
-        SampleSound2D.OnKey2AudioNoParam = new SampleSound2D.EventKey2AudioInfoNoParam(Sound2DKey2AudioProxy.OnKey2AudioNoParam);
+        SampleSound2D.OnKey2Audio = Sound2DKey2AudioProxy.OnKey2Audio;
+        SampleSound2D.OnKey2AudioNoParam = Sound2DKey2AudioProxy.OnKey2AudioNoParam;
 
         ItemManager.Instance.Initialize();
 
